@@ -69,7 +69,7 @@ public class Boss_ivent : MonoBehaviour
 			Destroy (Text_a.guiText);
 			Destroy (gameObject);
 			flag = false;
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 			Application.LoadLevel ("movie4_wolf");
 		}
 	}
@@ -119,6 +119,6 @@ public class Boss_ivent : MonoBehaviour
 			gorira.transform.eulerAngles = angles;
         }
 		flag = true;
-		ivent.fs = true;
+		ivent.IsEventRunning = true;
 	}
 }

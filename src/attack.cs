@@ -12,11 +12,11 @@ public class attack : MonoBehaviour {
 	public Vector3 diff;
 	public void Update () {
 		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController)); //コンポーネント取得
-		if(ivent.fs == true) isEnable = false;
+		if(ivent.IsEventRunning == true) isEnable = false;
 	}
 
 	/// <summary>
-	/// As a coroutine this fires once at once and then every 2 seconds until exit or ivent.fs
+	/// As a coroutine this fires once at once and then every 2 seconds until exit or ivent.IsEventRunning
 	/// clears isEnable.
 	/// </summary>
 	public IEnumerator OnTriggerEnter(Collider colobj) {

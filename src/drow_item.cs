@@ -11,7 +11,7 @@ public class drow_item : MonoBehaviour
 	public virtual void  Update ()
 	{
 		// Counts only while no scene runs and the game is not paused.
-		if (!ivent.fs && !ivent.pouse) {
+		if (!ivent.IsEventRunning && !ivent.pouse) {
 			iTimer ++;
 			// Counts frames, not seconds: 1800 frames is 30 seconds at 60 fps.
 			if (iTimer >= 1800) {

@@ -31,7 +31,7 @@ public class gorl : UnityEngine.MonoBehaviour
 			{
 				// Clears the event lock before loading so the next stage starts with UI and input
 				// active.
-				ivent.fs = false;
+				ivent.IsEventRunning = false;
 				UnityEngine.Application.LoadLevel("stage02");
 			}
 			this.count++;
@@ -45,7 +45,7 @@ public class gorl : UnityEngine.MonoBehaviour
 			SEplayr.kuria = true;
 			this.gool = true;
 			// Sets the event lock while fading, which hides the life display.
-			ivent.fs = true;
+			ivent.IsEventRunning = true;
 		}
 	}
 

@@ -103,7 +103,7 @@ public class life : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Rect inset1 = this.screen_banana1.pixelInset;
 		// Moves the icons two screen widths off to the right to hide them during events or pause.
-		// lifepixe restores them once ivent.fs is false.
+		// lifepixe restores them once ivent.IsEventRunning is false.
 		inset1.x = this.screen_width * 2;
 		this.screen_banana1.pixelInset = inset1;
 		UnityEngine.Rect inset2 = this.screen_banana2.pixelInset;
@@ -116,14 +116,14 @@ public class life : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!ivent.fs)
+		if (!ivent.IsEventRunning)
 		{
 			this.lifepixe();
 		}
 		bool on = true;
 		// lifepixe is skipped during events but still runs while paused, so Ivent hides the icons
 		// it has just placed.
-		if (ivent.fs == on || ivent.pouse == on)
+		if (ivent.IsEventRunning == on || ivent.pouse == on)
 		{
 			this.Ivent();
 		}

@@ -11,7 +11,7 @@ public class randomwalk : MonoBehaviour {
 		kakudo=Random.Range(-180.0f,180.0f);
 	}
 	public void Update () {
-		if(!(ivent.fs)){
+		if(!(ivent.IsEventRunning)){
 				// Only the rotation quaternion's raw x part is zeroed; this is not an angle.
 				int x = 0;
 				Quaternion ro = transform.rotation;

@@ -20,7 +20,7 @@ public class stage02_ivent01 : MonoBehaviour {
 	public float maku_color = 0; //執拗用
 	public void Start () {
 		// Movement is locked while this scene loads, before the dialogue starts.
-		ivent.fs = true;
+		ivent.IsEventRunning = true;
 	}
 	
 	//遷移外部文
@@ -53,7 +53,7 @@ public class stage02_ivent01 : MonoBehaviour {
 			//会話終了
 			flag = false;
 			//移動可能をtrueに
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 			//このテキストを削除
 			Destroy(gameObject);
 			//効果音

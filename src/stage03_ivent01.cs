@@ -18,7 +18,7 @@ public class stage03_ivent01 : MonoBehaviour
 	public bool SE_01 = false;
 	public virtual void  Start ()
 	{
-		ivent.fs = true;
+		ivent.IsEventRunning = true;
 	}
 	public virtual void  text ()
 	{
@@ -52,7 +52,7 @@ public class stage03_ivent01 : MonoBehaviour
 		if (Counter == MAX_Count) {
 			yield return new WaitForSeconds (0.5f);
 			flag = false;
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 			Destroy (gameObject);
 			SEplayr.heel = true;
 		}

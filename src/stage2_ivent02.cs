@@ -23,7 +23,7 @@ public class stage2_ivent02 : MonoBehaviour {
 	public float maku_color = 0; //執拗用
 	
 	public void Start () {
-		ivent.fs = true;
+		ivent.IsEventRunning = true;
 	}
 	
 	//遷移外部文
@@ -55,7 +55,7 @@ public class stage2_ivent02 : MonoBehaviour {
 			//会話終了
 			flag = false;
 			//移動可能をtrueに
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 			//このテキストを削除
 			Destroy(gameObject);
 			//ギミック2この破壊
@@ -90,7 +90,7 @@ public class stage2_ivent02 : MonoBehaviour {
 			//会話開始
 			flag = true;
 			//移動不可をfalseに
-			ivent.fs = true;
+			ivent.IsEventRunning = true;
 		}
 	}
 }

@@ -52,7 +52,7 @@ public class stage2_ivent05 : MonoBehaviour {
 			//会話終了
 			flag = false;
 			//移動可能をtrueに
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 			//このテキストを削除
 			Destroy(gameObject);
 			//効果音
@@ -85,7 +85,7 @@ public class stage2_ivent05 : MonoBehaviour {
 			//会話開始
 			flag = true;
 			//移動不可をfalseに
-			ivent.fs = true;
+			ivent.IsEventRunning = true;
 		}
 	}
 }

@@ -93,8 +93,8 @@ public class stage2_ivent07 : MonoBehaviour
 			Destroy (Text_a.guiText);
 			Destroy (gameObject);
 			flag = false;
-			// Clearing ivent.fs lets drow_item count again.
-			ivent.fs = false;
+			// Clearing ivent.IsEventRunning lets drow_item count again.
+			ivent.IsEventRunning = false;
 			Application.LoadLevel ("stage03");
 		}
 	}
@@ -149,7 +149,7 @@ public class stage2_ivent07 : MonoBehaviour
 			gorira.transform.eulerAngles = angles;
         }
 		flag = true;
-		// ivent.fs stays set while the scene runs, which pauses drow_item's timer.
-		ivent.fs = true;
+		// ivent.IsEventRunning stays set while the scene runs, which pauses drow_item's timer.
+		ivent.IsEventRunning = true;
 	}
 }

@@ -80,7 +80,7 @@ public class text_ivent03 : UnityEngine.MonoBehaviour
 			UnityEngine.Object.Destroy(this.cube.gameObject);
 			UnityEngine.Object.Destroy(this.gameObject);
 			this.flag = false;
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 		}
 	}
 
@@ -121,7 +121,7 @@ public class text_ivent03 : UnityEngine.MonoBehaviour
 				this.gorira.transform.eulerAngles = angles;
 			}
 			this.flag = true;
-			ivent.fs = true;
+			ivent.IsEventRunning = true;
 		}
 	}
 

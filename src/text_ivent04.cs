@@ -119,7 +119,7 @@ public class text_ivent04 : UnityEngine.MonoBehaviour
 			UnityEngine.Object.Destroy(this.Text_a.guiText);
 			UnityEngine.Object.Destroy(this.gameObject);
 			this.flag = false;
-			ivent.fs = false;
+			ivent.IsEventRunning = false;
 		}
 	}
 
@@ -158,7 +158,7 @@ public class text_ivent04 : UnityEngine.MonoBehaviour
 			this.gorira.transform.eulerAngles = angles;
 		}
 		this.flag = true;
-		ivent.fs = true;
+		ivent.IsEventRunning = true;
 	}
 
 	public virtual void Main()

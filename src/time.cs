@@ -33,12 +33,12 @@ public class time : MonoBehaviour {
 	public void Update () {
 		
 		//フラグがfalseだったら
-		if(ivent.fs == false){
+		if(ivent.IsEventRunning == false){
 			
 			//解像度別位置調整
 			Size ();
 			
-			// The timer only counts down while ivent.fs is false, so dialogue and events stop the
+			// The timer only counts down while ivent.IsEventRunning is false, so dialogue and events stop the
 			// clock.
 			if(myTimer > 0){
 				
@@ -70,7 +70,7 @@ public class time : MonoBehaviour {
 		}
 		
 		//会話中、ポーズ中
-		if(ivent.fs == true || ivent.pouse == true){
+		if(ivent.IsEventRunning == true || ivent.pouse == true){
 			//解像度別位置調整
 			Ivent ();
 		}
