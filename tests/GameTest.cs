@@ -1,0 +1,70 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from a clean scene and clean game statics, and ends with no script error.</summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest()
+	{
+		Engine.Reset();
+		UnityEngine.Random.seed = 1;
+		ivent.IsEventRunning = true;
+		ivent.pouse = false;
+		ivent.ivent_num = 0;
+		time.myTimer = 1000;
+		Door_Open.flag = false;
+		foreach (FieldInfo f in typeof(SEplayr).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, false);
+	}
+
+	public void Dispose()
+	{
+		Assert.Empty(Engine.Errors);
+	}
+
+	/// <summary>Stage01 as the example makes it, with the tutorial already over.</summary>
+	protected static Stage01 Stage()
+	{
+		Stage01 stage = new Stage01();
+		ivent.ivent_num = 1;
+		ivent.IsEventRunning = false;
+		Engine.Step();
+		return stage;
+	}
+
+	protected static GameObject Make(string name, string tag = null, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject go = new GameObject(name);
+		if (tag != null) go.tag = tag;
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	protected static T Make<T>(string name, string tag = null) where T : Component
+	{
+		return Make(name, tag).AddComponent<T>();
+	}
+
+	protected static void Click(int button = 0)
+	{
+		Engine.MouseButton(button, true);
+		Engine.Step();
+		Engine.MouseButton(button, false);
+		Engine.Step();
+	}
+
+	protected static void Hold(KeyCode key, int frames)
+	{
+		Engine.Key(key, true);
+		Engine.Step(frames);
+		Engine.Key(key, false);
+	}
+
+	protected static int Played(string clip)
+	{
+		return Engine.Sounds.FindAll(s => s == clip).Count;
+	}
+}
