@@ -65,7 +65,11 @@ public class Stage01
 		thrower.unnko_nai_t = new Texture2D("unnko_nai");
 		thrower.unnko_soto_t = new Texture2D("unnko_soto");
 		kusohassya emitter = Hatu.AddComponent<kusohassya>();
-		emitter.bulletPrefab = Projectile;
+		emitter.bulletPrefab = Engine.Prefab("kuso");
+		emitter.bulletPrefab.tag = "ball";
+		emitter.bulletPrefab.AddComponent<Rigidbody>();
+		emitter.bulletPrefab.AddComponent<Collider>();
+		emitter.bulletPrefab.AddComponent<kusokesi>();
 		emitter.gorira = Player;
 
 		ZunPuu = Make("zun_puu", null, new Vector3(0, -50, 0));
