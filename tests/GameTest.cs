@@ -25,12 +25,13 @@ public abstract class GameTest : IDisposable
 		Assert.Empty(Engine.Errors);
 	}
 
-	/// <summary>Stage01 as the example makes it, with the tutorial already over.</summary>
+	/// <summary>Stage01 as the example makes it, with the tutorial already over and the mouse in the middle.</summary>
 	protected static Stage01 Stage()
 	{
 		Stage01 stage = new Stage01();
 		ivent.ivent_num = 1;
 		ivent.IsEventRunning = false;
+		Engine.MousePosition(400, 300);
 		Engine.Step();
 		return stage;
 	}
