@@ -26,6 +26,9 @@ namespace UnityEngine
 		/// <summary>Every exception a script threw; the engine logs it and goes on.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 
+		/// <summary>The live objects of the scene, in creation order.</summary>
+		public static IEnumerable<GameObject> Objects { get { return scene.Where(g => !g.destroyed); } }
+
 		/// <summary>Empties the scene and resets time, input and the logs.</summary>
 		public static void Reset()
 		{

@@ -49,6 +49,23 @@ public abstract class GameTest : IDisposable
 		return Make(name, tag).AddComponent<T>();
 	}
 
+	/// <summary>A dialogue script on a trigger, with its window, line, picture and screen fade set as the scene sets them.</summary>
+	protected static T Dialogue<T>(GameObject player = null, GameObject enemy = null) where T : MonoBehaviour
+	{
+		GameObject go = Make(typeof(T).Name);
+		go.AddComponent<Collider>().isTrigger = true;
+		T dialogue = go.AddComponent<T>();
+		object[] values = { Make<GUITexture>("window"), Make<GUIText>("line"), new Texture2D("picture"), player, enemy, Make("kamera_maku") };
+		string[] names = { "Texture_a", "Text_a", "normalTex", "gorira", "enemy", "kamera_maku" };
+		((GameObject)values[5]).AddComponent<Renderer>();
+		for (int i = 0; i < names.Length; i++)
+		{
+			FieldInfo f = typeof(T).GetField(names[i]);
+			if (f != null) f.SetValue(dialogue, values[i]);
+		}
+		return dialogue;
+	}
+
 	protected static void Click(int button = 0)
 	{
 		Engine.MouseButton(button, true);

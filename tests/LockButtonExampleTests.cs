@@ -8,11 +8,8 @@ public class LockButtonExampleTests : GameTest
 	public void ADialogueHoldsThePlayerAndHidesTheLivesUntilItsLastClick()
 	{
 		Stage01 stage = Stage();
-		GameObject talk = Make("stage2_ivent02");
-		talk.AddComponent<Collider>().isTrigger = true;
-		stage2_ivent02 dialogue = talk.AddComponent<stage2_ivent02>();
-		dialogue.Texture_a = Make<GUITexture>("window");
-		dialogue.Text_a = Make<GUIText>("line");
+		stage2_ivent02 dialogue = Dialogue<stage2_ivent02>();
+		GameObject talk = dialogue.gameObject;
 		dialogue.cube1 = Make("cube1");
 		dialogue.cube2 = Make("cube2");
 		dialogue.cube3 = Make("cube3");
