@@ -21,27 +21,12 @@ public class EnemyTests : GameTest
 		return enemy;
 	}
 
-	static GameObject Player()
-	{
-		GameObject player = Make("Gorilla", "plyer", 10, 0, 0);
-		player.AddComponent<Collider>();
-		player.AddComponent<Rigidbody>();
-		return player;
-	}
-
-	static GameObject Ball()
-	{
-		GameObject ball = Make("ball", "ball");
-		ball.AddComponent<Collider>();
-		return ball;
-	}
-
 	[Theory]
 	[InlineData(typeof(enemy01_anim), "run")]
 	[InlineData(typeof(enemy02_anim), "GUN")]
 	public void FourBallsKnockTheEnemyDownAndTheFifthKillsItLeavingItsEffectTwoUnitsUp(Type script, string chase)
 	{
-		GameObject player = Player(), enemy = Enemy(script, player);
+		GameObject player = Player(10), enemy = Enemy(script, player);
 		Animator anim = enemy.GetComponent<Animator>();
 		Engine.Step();
 		enemy.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
@@ -67,7 +52,7 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void TheEnemyWandersThenTurnsToThePlayerInItsTrigger()
 	{
-		GameObject player = Player(), enemy = Enemy(typeof(enemy01_anim), player);
+		GameObject player = Player(10), enemy = Enemy(typeof(enemy01_anim), player);
 		Engine.Step(60);
 		Assert.Equal(3, enemy.transform.position.magnitude, 1);
 		Engine.Step(130);
@@ -88,7 +73,7 @@ public class EnemyTests : GameTest
 	[InlineData(typeof(enemy02_anim_hed_hit))]
 	public void TheHitZoneOwnsTheHpAndRemovesItsTargetAfterTheLastHit(Type script)
 	{
-		GameObject player = Player(), enemy = Enemy(script, player);
+		GameObject player = Player(10), enemy = Enemy(script, player);
 		Make("puu_hell", null, 0, -50, 0);
 		GameObject zone = Make("head", null, 0, 1.5f, 0);
 		zone.AddComponent<Collider>().isTrigger = true;
@@ -118,7 +103,7 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void TheThirdEnemyJumpsWithJFlagAndFiresEvery180FramesWithGFlag()
 	{
-		GameObject player = Player(), enemy = Enemy(typeof(enemy_anim03), player);
+		GameObject player = Player(10), enemy = Enemy(typeof(enemy_anim03), player);
 		enemy_anim03 e = enemy.GetComponent<enemy_anim03>();
 		e.J_flag = e.G_flag = e.R_flag = true;
 		e.jump_pwer = 12;
@@ -141,13 +126,6 @@ public class EnemyTests : GameTest
 
 public class SimpleEnemyTests : GameTest
 {
-	static GameObject Player()
-	{
-		GameObject player = Make("Gorilla", "plyer", 10, 0, 0);
-		player.AddComponent<Collider>();
-		return player;
-	}
-
 	static int Count(string name)
 	{
 		return System.Linq.Enumerable.Count(Engine.Objects, g => g.name == name);
@@ -156,7 +134,7 @@ public class SimpleEnemyTests : GameTest
 	[Fact]
 	public void SimpleEnemiesTurnToThePlayerWanderAndPatrolOutsideEvents()
 	{
-		GameObject player = Player();
+		GameObject player = Player(10);
 		tuiseki turner = Make<tuiseki>("tuiseki");
 		turner.target = player;
 		randomwalk walker = Make<randomwalk>("randomwalk");
@@ -179,7 +157,7 @@ public class SimpleEnemyTests : GameTest
 	[Fact]
 	public void AttackFiresAtOnceThenEveryTwoSecondsUntilThePlayerLeavesOrAnEventStarts()
 	{
-		GameObject player = Player();
+		GameObject player = Player(10);
 		GameObject zone = Make("attack");
 		zone.AddComponent<Collider>().isTrigger = true;
 		attack gun = zone.AddComponent<attack>();
@@ -208,7 +186,7 @@ public class SimpleEnemyTests : GameTest
 	[Fact]
 	public void HeadRemovesItsTargetDesheSoundsAndIsPushedBackAndHitpointDiesAtTheFifthBall()
 	{
-		GameObject player = Player();
+		GameObject player = Player(10);
 		head zone = Make<head>("head");
 		zone.gameObject.AddComponent<Collider>().isTrigger = true;
 		zone.target = Make("target");
@@ -252,18 +230,10 @@ public class BossTests : GameTest
 		return boss;
 	}
 
-	static GameObject Ball()
-	{
-		GameObject ball = Make("ball", "ball");
-		ball.AddComponent<Collider>();
-		return ball;
-	}
-
 	[Fact]
 	public void JumpingBossJumpsChasesGuardsAndItsLastHitRemovesKabeAndStartsItsText()
 	{
-		GameObject player = Make("Gorilla", "plyer", 10, 0, 0);
-		player.AddComponent<Collider>();
+		GameObject player = Player(10);
 		text_ivent04 text = Dialogue<text_ivent04>(player);
 		GameObject boss = Boss(typeof(Boss_01_02), player, text.gameObject);
 		text.enemy = boss;
@@ -297,8 +267,7 @@ public class BossTests : GameTest
 	public void FinalBossWalksItsPointsAlternatesAShotAndAChargeAndFallsOnTheFifthHit()
 	{
 		Engine.Step(600);
-		GameObject player = Make("Gorilla", "plyer", 10, 0, 0);
-		player.AddComponent<Collider>();
+		GameObject player = Player(10);
 		float[,] at = { { -4, 4 }, { 0, 4 }, { 4, 4 }, { 4, 0 }, { 4, -4 }, { -4, -4 } };
 		for (int i = 0; i < 6; i++) Make("point" + i, null, at[i, 0], 0, at[i, 1]);
 		Make("pointx", null, 8, 0, 8);

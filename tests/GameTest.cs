@@ -44,6 +44,23 @@ public abstract class GameTest : IDisposable
 		return go;
 	}
 
+	/// <summary>A bare player, as the scripts look it up.</summary>
+	protected static GameObject Player(float x = 0)
+	{
+		GameObject player = Make("Gorilla", "plyer", x);
+		player.AddComponent<Collider>();
+		player.AddComponent<Rigidbody>();
+		return player;
+	}
+
+	/// <summary>A thrown shot, as the game tags it.</summary>
+	protected static GameObject Ball()
+	{
+		GameObject ball = Make("ball", "ball");
+		ball.AddComponent<Collider>();
+		return ball;
+	}
+
 	protected static T Make<T>(string name, string tag = null) where T : Component
 	{
 		return Make(name, tag).AddComponent<T>();

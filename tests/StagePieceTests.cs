@@ -3,13 +3,6 @@ using Xunit;
 
 public class StagePieceTests : GameTest
 {
-	static GameObject Ball()
-	{
-		GameObject ball = Make("ball", "ball");
-		ball.AddComponent<Collider>();
-		return ball;
-	}
-
 	static GameObject Piece(string name)
 	{
 		GameObject piece = Make(name);
@@ -99,8 +92,7 @@ public class StagePieceTests : GameTest
 	[Fact]
 	public void TheSignboardGrowsWhileThePlayerStandsNearAndShrinksAfter()
 	{
-		GameObject player = Make("Gorilla", "plyer");
-		player.AddComponent<Collider>();
+		GameObject player = Player();
 		Kanban sign = Piece("sign").AddComponent<Kanban>();
 		sign.GetComponent<Collider>().isTrigger = true;
 		sign.kanban = Make("board");
@@ -116,8 +108,7 @@ public class StagePieceTests : GameTest
 	[Fact]
 	public void TheDoorsSwingOnlyOnceTheKeysFlagIsUp()
 	{
-		GameObject player = Make("Gorilla", "plyer");
-		player.AddComponent<Collider>();
+		GameObject player = Player();
 		Door_Open door = Piece("door").AddComponent<Door_Open>();
 		door.GetComponent<Collider>().isTrigger = true;
 		door.kakudo = 45;
