@@ -180,7 +180,6 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !Gone(o); }
 		public override bool Equals(object o) { return this == o as Object; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
@@ -341,8 +340,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
@@ -419,8 +416,6 @@ namespace UnityEngine
 			c.Step();
 			return c;
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	/// <summary>A running coroutine: resumes after a frame, or after a WaitForSeconds in scaled time.</summary>
@@ -514,7 +509,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return scale / 60f; } }
 		public static float time { get { return (float)Engine.now; } }
 		public static float timeScale { get { return scale; } set { scale = value; } }
-		public static int frameCount { get { return Engine.frame; } }
 	}
 
 	public static class Application

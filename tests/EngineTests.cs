@@ -9,7 +9,7 @@ public class EngineTests : GameTest
 		buttonSize size = Make("button").AddComponent<buttonSize>();
 		size.scale = 2;
 		Engine.Step();
-		Assert.Equal(2, size.GetComponent<buttonPosition>().buttonSize);
+		Assert.Equal(2, size.gameObject.GetComponent<buttonPosition>().buttonSize);
 	}
 
 	[Fact]

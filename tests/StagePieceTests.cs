@@ -94,7 +94,7 @@ public class StagePieceTests : GameTest
 	{
 		GameObject player = Player();
 		Kanban sign = Piece("sign").AddComponent<Kanban>();
-		sign.GetComponent<Collider>().isTrigger = true;
+		sign.gameObject.GetComponent<Collider>().isTrigger = true;
 		sign.kanban = Make("board");
 		sign.kanban.transform.localScale = new Vector3(1, 4.5f, 7);
 		Engine.Touch(sign.gameObject, player);
@@ -110,7 +110,7 @@ public class StagePieceTests : GameTest
 	{
 		GameObject player = Player();
 		Door_Open door = Piece("door").AddComponent<Door_Open>();
-		door.GetComponent<Collider>().isTrigger = true;
+		door.gameObject.GetComponent<Collider>().isTrigger = true;
 		door.kakudo = 45;
 		door.DOOR_LEFT = Make("left");
 		door.DOOR_RIGHT = Make("right");
