@@ -22,7 +22,7 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Material(string name) { this.name = name; }
-		public Material Copy() { return new Material(name) { color = color }; }
+		internal Material Copy() { return new Material(name) { color = color }; }
 	}
 
 	public class Renderer : Component
