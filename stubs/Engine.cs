@@ -144,10 +144,16 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Errors.Add(e.InnerException);
-				Console.WriteLine("error: " + e.InnerException.GetType().Name + " in " + target.GetType().Name + "." + method.Name + ": " + e.InnerException.Message);
+				Report(e.InnerException, target.GetType().Name + "." + method.Name);
 				return null;
 			}
+		}
+
+		/// <summary>A script's exception is logged and kept; the frame goes on.</summary>
+		internal static void Report(Exception e, string where)
+		{
+			Errors.Add(e);
+			Console.WriteLine("error: " + e.GetType().Name + " in " + where + ": " + e.Message);
 		}
 	}
 
@@ -161,13 +167,10 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 
-		/// <summary>A live copy of a GameObject (or of a component's GameObject) in the scene.</summary>
+		/// <summary>A live copy of a GameObject in the scene.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Component part = original as Component;
-			GameObject source = part != null ? part.gameObject : (GameObject)original;
-			GameObject copy = source.Copy(position, rotation);
-			return part != null ? copy.components[source.components.IndexOf(part)] : copy;
+			return ((GameObject)original).Copy(position, rotation);
 		}
 
 		internal Object Clone() { return (Object)MemberwiseClone(); }
@@ -287,7 +290,6 @@ namespace UnityEngine
 			map[this] = copy;
 			foreach (Component c in components)
 			{
-				if (c.destroyed) continue;
 				Component k = (Component)c.Clone();
 				k.gameObject = copy;
 				k.Copied();
@@ -437,8 +439,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Engine.Errors.Add(e);
-				Console.WriteLine("error: " + e.GetType().Name + " in " + owner.GetType().Name + ": " + e.Message);
+				Engine.Report(e, owner.GetType().Name);
 				more = false;
 			}
 			if (!more) { done = true; return; }
